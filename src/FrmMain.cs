@@ -125,6 +125,10 @@ namespace MoadianApplication
 
         private async void FrmMain_Load(object sender, System.EventArgs e)
         {
+            // The tax system's tables are created on the first start, before anything reads them.
+            if (!await _movadianService.ExistTablesAsync())
+                await _movadianService.CreateTablesAsync();
+
             // The cancel-row group is hidden in the designer and is shown only in developer mode.
             if ((await _movadianService.GetMovadianSettingsAsync()).DeveloperMode)
             {

@@ -328,8 +328,8 @@ namespace MoadianApplication
                     var header = await _movadianService.GetMovadianHeaderAsync(id);
 
 
-                    // Rows whose ins is 3 skip both prompts. Answering No to the first prompt
-                    // skips the row.
+                    // Rows whose ins is 3 skip both prompts. Answering No to either prompt skips
+                    // the row.
                     if (header.ins != 3)
                     {
                         if (header.CanceledDate != null)
@@ -340,13 +340,33 @@ namespace MoadianApplication
                         // Matches the trimmed lower-case status written by the inquiry step.
                         if (header.status.ToLower().Trim() != "success")
                         {
-                            MessageBox.Show("فاکتور با شماره " + header.transactionId.ToString() + " در حالت موفق نیست آیا اطمینان به ارسال دارید؟> ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (MessageBox.Show("فاکتور با شماره " + header.transactionId.ToString() + " در حالت موفق نیست آیا اطمینان به ارسال دارید؟> ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                                continue;
                         }
                     }
 
-
-
-
+                    // The same steps as the main form's cancel: the cancel record is stored under a
+                    // new key, sent, and on success the original header gets its cancel date.
+                    try
+                    {
+                        var transaction = await _accountantService.GetInvoiceAsync(header.transactionId);
+                        var key = await _movadianService.GetLastKey();
+                        var clientId = await _movadianService.GetClinetIdAsync();
+                        var invoice = _movadianFactory.PrepareCancelInvoice(key, clientId.Trim(), memoryId.Trim(), transaction, header);
+                        await _movadianService.InsertAsync(_movadianFactory.PrepareInsertModel(key, Convert.ToInt32(transaction.InvoiceId), invoice));
+                        var response = TaxCollectData.Library.Business.TaxApiService.Instance.TaxApis.SendInvoices(new System.Collections.Generic.List<InvoiceDto> { invoice });
+                        if (response != null && response.Status == 200)
+                        {
+                            await _movadianService.UpdateStatusAndResponseModelAsync((int)key, JsonConvert.SerializeObject(response.Body), "sent");
+                            await _movadianService.SetCancelDateAsync(id, DateTime.Now);
+                            continue;
+                        }
+                        msg = msg + $"خط در ابطال فاکتور با سریال {header.transactionId}" + "\n";
+                    }
+                    catch
+                    {
+                        msg = msg + $"خط در ابطال فاکتور با سریال {header.transactionId}" + "\n";
+                    }
                 }
 
                 if (!String.IsNullOrWhiteSpace(msg))

@@ -1,0 +1,6 @@
+namespace MoadianApplication.Services
+{
+    public interface IUpdateService
+    {
+    }
+}
