@@ -4,6 +4,8 @@
 cd "$(dirname "$0")"
 dotnet build MoadianApplication.sln -nologo -v q || exit 1
 mkdir -p run
+# The build copies the scripts again; they are written to run again, so the last run's marks go.
+rm -f src/bin/Debug/net48/Scripts/*.sql.old
 mono stubs/SqlServer/bin/Debug/net48/SqlServer.exe 14330 run/accounting.db & sql=$!
 mono stubs/TaxServer/bin/Debug/net48/TaxServer.exe 18080 stubs/TaxServer/taxpayers.json run/taxserver.json & tax=$!
 trap 'kill $sql $tax' EXIT
