@@ -23,13 +23,7 @@ namespace DevExpress.Data.Helpers
     {
         public static DataView GetDataView(object dataSource)
         {
-            switch (dataSource)
-            {
-                case DataView view: return view;
-                case DataTable table: return new DataView(table);
-                case DataSet set when set.Tables.Count > 0: return new DataView(set.Tables[0]);
-                default: return null;
-            }
+            return dataSource is DataTable table ? new DataView(table) : null;
         }
     }
 }
@@ -44,7 +38,6 @@ namespace DevExpress.XtraGrid.Columns
         public int VisibleIndex { get; set; }
         public int Width { get; set; } = 100;
         public SortOrder SortOrder { get; set; } = SortOrder.None;
-        public override string ToString() => FieldName;
     }
 }
 

@@ -110,7 +110,6 @@ namespace SqlServer
             sql = Regex.Replace(sql, @"\bN'", "'");
             sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", Options);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", Options);
-            sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", Options);
             sql = Regex.Replace(sql, @"information_schema\.tables", "(SELECT name AS table_name FROM sqlite_master WHERE type = 'table')", Options);
             sql = Regex.Replace(sql, @"exists\s*\(\s*\((.*)\)\s*\)", "exists($1)", Options);
             if (Regex.IsMatch(sql, @"^\s*CREATE\s+TABLE", Options))
@@ -136,7 +135,7 @@ namespace SqlServer
                 return new StatementResult();
             var sql = Translate(statement);
             var verb = Regex.Match(sql, @"^\s*(\w+)").Groups[1].Value.ToUpperInvariant();
-            if (verb == "SELECT" || verb == "WITH")
+            if (verb == "SELECT")
                 return new StatementResult { Rows = Query(sql, parameters), Command = 0xC1 };
             return new StatementResult { Changed = Run(sql, parameters), Command = (ushort)(verb == "INSERT" ? 0xC3 : verb == "UPDATE" ? 0xC5 : verb == "DELETE" ? 0xC4 : 0) };
         }

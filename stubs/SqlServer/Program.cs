@@ -41,12 +41,6 @@ namespace SqlServer
                 {
                     if (type == 0x12) connection.PreLogin();
                     else if (type == 0x10) connection.Login(message);
-                    else if (type == 0x06)
-                    {
-                        var attention = new TokenWriter();
-                        attention.Done(0xFD, 0x20, 0, 0);
-                        connection.Send(attention.ToArray());
-                    }
                     else connection.Send(Request(connection, type, message));
                 }
             }

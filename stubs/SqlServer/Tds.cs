@@ -197,16 +197,13 @@ namespace SqlServer
             byte type = _in.ReadByte();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6E: case 0x6F: case 0x24:
+                case 0x26: case 0x68: case 0x6F:
                     {
                         _in.ReadByte();
                         int length = _in.ReadByte();
                         if (length == 0) return null;
                         var b = _in.ReadBytes(length);
                         if (type == 0x68) return b[0] != 0;
-                        if (type == 0x24) return new Guid(b).ToString();
-                        if (type == 0x6D) return length == 4 ? BitConverter.ToSingle(b, 0) : BitConverter.ToDouble(b, 0);
-                        if (type == 0x6E) return length == 4 ? BitConverter.ToInt32(b, 0) / 10000m : ((long)BitConverter.ToInt32(b, 0) << 32 | BitConverter.ToUInt32(b, 4)) / 10000m;
                         if (type == 0x6F)
                             return length == 4 ? new DateTime(1900, 1, 1).AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2))
                                 : new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) / 0.3));
@@ -222,24 +219,10 @@ namespace SqlServer
                         var b = _in.ReadBytes(length - 1).Concat(new byte[16]).ToArray();
                         return new decimal(BitConverter.ToInt32(b, 0), BitConverter.ToInt32(b, 4), BitConverter.ToInt32(b, 8), !positive, scale);
                     }
-                case 0x28: case 0x29: case 0x2A: case 0x2B:
-                    {
-                        byte scale = type == 0x28 ? (byte)0 : _in.ReadByte();
-                        int length = _in.ReadByte();
-                        if (length == 0) return null;
-                        var b = _in.ReadBytes(length);
-                        int timeLength = type == 0x28 ? 0 : type == 0x29 ? length : length - 3 - (type == 0x2B ? 2 : 0);
-                        long time = 0;
-                        for (int i = timeLength - 1; i >= 0; i--) time = time * 256 + b[i];
-                        var ticks = (long)(time * Math.Pow(10, 7 - scale));
-                        if (type == 0x29) return new DateTime(ticks);
-                        int days = b[timeLength] | b[timeLength + 1] << 8 | b[timeLength + 2] << 16;
-                        return new DateTime(1, 1, 1).AddDays(days).AddTicks(ticks);
-                    }
-                case 0xA5: case 0xAD: case 0xA7: case 0xAF: case 0xE7: case 0xEF:
+                case 0xA5: case 0xE7:
                     {
                         int max = _in.ReadUInt16();
-                        if (type != 0xA5 && type != 0xAD) _in.ReadBytes(5);
+                        if (type == 0xE7) _in.ReadBytes(5);
                         byte[] b;
                         if (max == 0xFFFF) b = Plp();
                         else
@@ -248,8 +231,7 @@ namespace SqlServer
                             b = length == 0xFFFF ? null : _in.ReadBytes(length);
                         }
                         if (b == null) return null;
-                        if (type == 0xA5 || type == 0xAD) return b;
-                        return type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(b) : Encoding.UTF8.GetString(b);
+                        return type == 0xA5 ? (object)b : Encoding.Unicode.GetString(b);
                     }
                 default:
                     throw new NotSupportedException("Parameter type 0x" + type.ToString("X2") + " is not supported.");

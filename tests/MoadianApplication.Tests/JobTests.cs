@@ -257,18 +257,23 @@ namespace MoadianApplication.Tests
             });
         }
 
+        /// <summary>A sale sent and accepted, a return not yet sent, and the returns form open.</summary>
+        static (FrmMain, FrmReturnSale, int, int, string) OpenReturnsWithAcceptedSale()
+        {
+            var main = OpenMain();
+            var sale = AddInvoice();
+            var ret = AddInvoice(isReturn: true);
+            SendAndInquire(main, sale);
+            var saleTaxId = Get(() => Movadian.GetMovadianHeaderAsync(LatestHeader(sale))).taxid;
+            return (main, Open(new FrmReturnSale(Movadian, Accountant, Factory)), sale, ret, saleTaxId);
+        }
+
         [Fact]
         public void Returns_ReferenceSendInquireAndCancel()
         {
             Run(() =>
             {
-                var main = OpenMain();
-                var sale = AddInvoice();
-                var ret = AddInvoice(isReturn: true);
-                SendAndInquire(main, sale);
-                var saleTaxId = Get(() => Movadian.GetMovadianHeaderAsync(LatestHeader(sale))).taxid;
-
-                var returns = Open(new FrmReturnSale(Movadian, Accountant, Factory));
+                var (main, returns, sale, ret, saleTaxId) = OpenReturnsWithAcceptedSale();
                 Assert.Contains(ret, Rows(returns));
                 Assert.Equal("", Get(() => Accountant.GetReturnSaleInvoiceAsync(ret)).IrTaxId);
                 Check(returns, ret);
@@ -304,12 +309,7 @@ namespace MoadianApplication.Tests
         {
             Run(() =>
             {
-                var main = OpenMain();
-                var sale = AddInvoice();
-                var ret = AddInvoice(isReturn: true);
-                SendAndInquire(main, sale);
-                var saleTaxId = Get(() => Movadian.GetMovadianHeaderAsync(LatestHeader(sale))).taxid;
-                var returns = Open(new FrmReturnSale(Movadian, Accountant, Factory));
+                var (main, returns, sale, ret, saleTaxId) = OpenReturnsWithAcceptedSale();
                 Check(returns, ret);
                 OnDialog = f =>
                 {
