@@ -3,7 +3,5 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build MoadianApplication.sln -nologo -v q
-if [ -f tests/MoadianApplication.Tests/bin/Debug/net48/MoadianApplication.Tests.dll ]; then
-  runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
-  xvfb-run -a env MONO_IOMAP=all mono "$runner" tests/MoadianApplication.Tests/bin/Debug/net48/MoadianApplication.Tests.dll
-fi
+runner=$(ls ~/.nuget/packages/xunit.runner.console/*/tools/net48/xunit.console.exe | tail -1)
+xvfb-run -a env MONO_IOMAP=all mono "$runner" tests/MoadianApplication.Tests/bin/Debug/net48/MoadianApplication.Tests.dll

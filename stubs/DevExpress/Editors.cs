@@ -9,22 +9,22 @@ namespace DevExpress.XtraEditors
 {
     public class TextEdit : TextBox
     {
+        /// <summary>Under Mono a text box shows its ContextMenu, not a ContextMenuStrip.</summary>
         public TextEdit()
         {
-            ContextMenuStrip = new ContextMenuStrip();
-            ContextMenuStrip.Opening += (s, e) =>
+            ContextMenu = new ContextMenu();
+            ContextMenu.Popup += (s, e) =>
             {
-                var menu = ContextMenuStrip.Items;
+                var menu = ContextMenu.MenuItems;
                 menu.Clear();
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuUndo), null, (o, a) => Undo());
-                menu.Add(new ToolStripSeparator());
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuCut), null, (o, a) => Cut());
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuCopy), null, (o, a) => Copy());
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuPaste), null, (o, a) => Paste());
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuDelete), null, (o, a) => SelectedText = "");
-                menu.Add(new ToolStripSeparator());
-                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuSelectAll), null, (o, a) => SelectAll());
-                e.Cancel = false;
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuUndo), (o, a) => Undo());
+                menu.Add("-");
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuCut), (o, a) => Cut());
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuCopy), (o, a) => Copy());
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuPaste), (o, a) => Paste());
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuDelete), (o, a) => SelectedText = "");
+                menu.Add("-");
+                menu.Add(Localizer.Active.GetLocalizedString(StringId.TextEditMenuSelectAll), (o, a) => SelectAll());
             };
         }
     }
@@ -54,9 +54,18 @@ namespace DevExpress.XtraVerticalGrid
     /// <summary>Shows and edits SelectedObject; a grid view's column changes show on the grid.</summary>
     public class PropertyGridControl : PropertyGrid
     {
+        object _shown;
+
+        /// <summary>
+        /// A newly shown view takes the widths and order the grid shows; the same view shown again
+        /// (the refresh after its column editor closes) shows the columns as edited on the grid.
+        /// </summary>
         protected override void OnSelectedObjectsChanged(EventArgs e)
         {
-            (SelectedObject as GridView)?.ReadBack();
+            var view = SelectedObject as GridView;
+            if (view != null && view == _shown) view.ApplyColumns();
+            else view?.ReadBack();
+            _shown = view;
             base.OnSelectedObjectsChanged(e);
         }
 

@@ -120,7 +120,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         [Browsable(false)] public int DetailHeight { get; set; }
         [Browsable(false)] public ScrollVisibility HorzScrollVisibility { get; set; }
 
-        /// <summary>The columns, editable in the grid-settings screen; changes show when it closes.</summary>
+        /// <summary>The columns, editable in the grid-settings screen; changes show when its column editor or the screen closes.</summary>
         public List<GridColumn> Columns { get; } = new List<GridColumn>();
 
         public override int RowCount => _view?.Count ?? 0;

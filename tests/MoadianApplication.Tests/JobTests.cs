@@ -9,10 +9,10 @@ using MoadianApplication.Infrastructure;
 using MoadianApplication.Localizers;
 using MoadianApplication.Services;
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
@@ -224,16 +224,27 @@ namespace MoadianApplication.Tests
         }
 
         [Fact]
-        public void GridSettings_OpenTheViewOfEachGrid()
+        public void GridSettings_AWidthSetInTheColumnEditorIsShownAndSaved()
         {
             Run(() =>
             {
                 foreach (var form in new Form[] { OpenMain(), Open(new FrmMovadianInquiry(Movadian, Accountant, Factory)), Open(new FrmReturnSale(Movadian, Accountant, Factory)), Open(new FrmSetReference(Accountant, Movadian)) })
                 {
                     object shown = null;
-                    OnDialog = f => shown = Field<DevExpress.XtraVerticalGrid.PropertyGridControl>(f, "propertyGridControl1").SelectedObject;
+                    var column = View(form).Columns.First(c => c.Visible);
+                    OnDialog = f =>
+                    {
+                        shown = Field<DevExpress.XtraVerticalGrid.PropertyGridControl>(f, "propertyGridControl1").SelectedObject;
+                        // The column editor disables the settings window while it edits the columns in place.
+                        f.Enabled = false;
+                        column.Width = 222;
+                        f.Enabled = true;
+                    };
                     Click(form, "btnPropertyChanger_ItemClick");
                     Assert.Same(View(form), shown);
+                    var layout = new MemoryStream();
+                    View(form).SaveLayoutToStream(layout);
+                    Assert.Equal("222", Encoding.UTF8.GetString(layout.ToArray()).Split('\n').Select(l => l.Split('\t')).First(p => p[0] == column.FieldName)[3]);
                     form.Close();
                 }
                 OnDialog = null;
@@ -352,8 +363,8 @@ namespace MoadianApplication.Tests
                 var menu = (ContextMenuStrip)typeof(GridView).GetMethod("HeaderMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(View(main), new object[] { View(main).Columns[0] });
                 Assert.Equal(new[] { "مرتب سازی از کم به زیاد", "مرتب سازی از زیاد به کم", "حذف مرتب سازی" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 var edit = Field<TextEdit>(new FrmGetTaxId(), "txtTaxId");
-                typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit.ContextMenuStrip, new object[] { new CancelEventArgs() });
-                Assert.Contains("کپی", edit.ContextMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                typeof(ContextMenu).GetMethod("OnPopup", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(edit.ContextMenu, new object[] { EventArgs.Empty });
+                Assert.Contains("کپی", edit.ContextMenu.MenuItems.Cast<MenuItem>().Select(i => i.Text));
                 main.Close();
             });
         }

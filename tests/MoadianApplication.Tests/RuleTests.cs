@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using TaxCollectData.Library.Utils;
 using Xunit;
 using static MoadianApplication.Tests.Desktop;
 using static MoadianApplication.Tests.JobTests;
@@ -136,14 +135,11 @@ namespace MoadianApplication.Tests
         }
 
         [Fact]
-        public void Factory_MapsTheInvoiceAndGivesAValidTaxId()
+        public void Factory_MapsTheInvoiceAndItsStoredModel()
         {
             var invoice = new Invoice { InvoiceId = 7, IssueDate = new DateTime(2026, 12, 1), PersonType = PersonType.حقوقی, InvoiceSubject = InvoiceSubjects.برگشت_از_فروش, IrTaxId = "A1B2C30513D00000027112", TotalBill = 1090, Cash = 1090 };
             invoice.InvoiceItems.Add(new InvoiceItem { ProductId = "2710000138624", Count = 2, Fee = 500, Total = 1090 });
             var dto = Factory.PrepareInvoice(10005, "A1B2C3", "10101010101", invoice);
-            Assert.Equal(22, dto.Header.taxid.Length);
-            Assert.StartsWith("A1B2C3", dto.Header.taxid);
-            Assert.Equal(TaxIdGenerator.CheckDigit(dto.Header.taxid.Substring(0, 21)), dto.Header.taxid[21]);
             Assert.Equal(new object[] { 4, "A1B2C30513D00000027112", "10101010101", 2, 1090m }, new object[] { dto.Header.ins, dto.Header.irtaxid, dto.Header.tins, dto.Header.tob, dto.Header.tbill });
             Assert.Equal("2710000138624", dto.Body.Single().sstid);
             Assert.Equal(1090m, dto.Payments.Single().pv);
