@@ -180,6 +180,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = _view[e.RowIndex].Row;
             if (Table.Columns[e.ColumnIndex].Name == CheckColumnName)
             {
+                // Mono paints a check box cell from its Value, not from the formatted value.
+                var cell = Table[e.ColumnIndex, e.RowIndex];
+                if (!Equals(cell.Value, _checked.Contains(row))) cell.Value = _checked.Contains(row);
                 e.Value = _checked.Contains(row);
                 return;
             }
