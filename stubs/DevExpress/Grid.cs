@@ -182,8 +182,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 // Mono paints a check box cell from its Value, not from the formatted value.
                 var cell = Table[e.ColumnIndex, e.RowIndex];
-                if (!Equals(cell.Value, _checked.Contains(row))) cell.Value = _checked.Contains(row);
                 e.Value = _checked.Contains(row);
+                if (!Equals(cell.Value, e.Value)) cell.Value = e.Value;
                 return;
             }
             var args = new CustomColumnDisplayTextEventArgs
