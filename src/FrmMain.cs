@@ -83,9 +83,16 @@ namespace MoadianApplication
 
         private async System.Threading.Tasks.Task LoadLayout()
         {
-            var report = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
-            if (report != null)
-                gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(report.ReportStream));
+            try
+            {
+                var report = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
+                if (report != null)
+                    gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(report.ReportStream));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
         }
 
@@ -130,7 +137,7 @@ namespace MoadianApplication
                 await _movadianService.CreateTablesAsync();
 
             // The cancel-row group is hidden in the designer and is shown only in developer mode.
-            if ((await _movadianService.GetMovadianSettingsAsync()).DeveloperMode)
+            if ((await _movadianService.GetMovadianSettingsAsync())?.DeveloperMode == true)
             {
                 ribbonPageGroup_GenerateCancelRow.Visible = true;
             }
@@ -157,7 +164,7 @@ namespace MoadianApplication
             {
                 // A reply from a public host is taken as a sign the connection is up. A failed
                 // ping and a ping exception both stop the send.
-                Ping ping = new Ping();
+                using Ping ping = new Ping();
                 PingReply pingReply = ping.Send("www.google.com");
                 if (pingReply.Status != IPStatus.Success)
                 {
@@ -256,7 +263,7 @@ namespace MoadianApplication
 
             // Only the collected InvoiceIds are passed. The grid is refreshed after the modal
             // dialog closes, so it shows the new headers.
-            var frmSend = new FrmMovadianSend(InvoiceIds, _movadianService, _accountantService, _movadianFactory, InvoiceSubjects.اصلی);
+            using var frmSend = new FrmMovadianSend(InvoiceIds, _movadianService, _accountantService, _movadianFactory, InvoiceSubjects.اصلی);
             frmSend.ShowDialog();
 
             await RefreshDataAsync();
@@ -264,8 +271,15 @@ namespace MoadianApplication
 
         private async void btnSaveLayout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await SaveLayout();
-            MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            try
+            {
+                await SaveLayout();
+                MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void gridView1_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
@@ -298,13 +312,13 @@ namespace MoadianApplication
 
         private void btnInquiry_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var frmInquiry = new FrmMovadianInquiry(_movadianService, _accountantService, _movadianFactory);
+            using var frmInquiry = new FrmMovadianInquiry(_movadianService, _accountantService, _movadianFactory);
             frmInquiry.ShowDialog();
         }
 
         private void btnPropertyChanger_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var frm = new FrmGridControlProperties(gridInvoices);
+            using var frm = new FrmGridControlProperties(gridInvoices);
             frm.ShowDialog();
         }
 
@@ -470,7 +484,7 @@ namespace MoadianApplication
 
             try
             {
-                Ping ping = new Ping();
+                using Ping ping = new Ping();
                 PingReply pingReply = ping.Send("www.google.com");
                 if (pingReply.Status != IPStatus.Success)
                 {
@@ -569,7 +583,7 @@ namespace MoadianApplication
                 return;
             }
 
-            var frm = new FrmGetTaxId();
+            using var frm = new FrmGetTaxId();
             frm.ShowDialog();
             // An empty tax id means the dialog was closed without input.
             if (string.IsNullOrWhiteSpace(frm.TaxId))
@@ -692,7 +706,7 @@ namespace MoadianApplication
         private void btnSetReturnSale_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The grid is not refreshed after this dialog closes.
-            var frm = new FrmReturnSale(_movadianService, _accountantService, _movadianFactory);
+            using var frm = new FrmReturnSale(_movadianService, _accountantService, _movadianFactory);
             frm.ShowDialog();
         }
 

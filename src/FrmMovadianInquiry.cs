@@ -78,7 +78,7 @@ namespace MoadianApplication
             {
                 // Pings a public host before any server call. A failed reply or a ping exception
                 // ends the handler before any row is read.
-                Ping myPing = new Ping();
+                using Ping myPing = new Ping();
                 String host = "www.google.com";
                 PingReply reply = myPing.Send(host);
                 if (reply.Status != IPStatus.Success)
@@ -178,7 +178,7 @@ namespace MoadianApplication
                 return;
             }
 
-            var form = new FrmMovadianShowResponses(movadianHeader.responseModel, movadianHeader.statusModel);
+            using var form = new FrmMovadianShowResponses(movadianHeader.responseModel, movadianHeader.statusModel);
 
             form.ShowDialog();
         }
@@ -191,9 +191,16 @@ namespace MoadianApplication
         /// </summary>
         private async void LoadLayout()
         {
-            var data = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
-            if (data != null)
-                gridInvoices.MainView.RestoreLayoutFromStream(new System.IO.MemoryStream(data.ReportStream));
+            try
+            {
+                var data = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
+                if (data != null)
+                    gridInvoices.MainView.RestoreLayoutFromStream(new System.IO.MemoryStream(data.ReportStream));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private async void FrmMovadianInquiry_Load(object sender, EventArgs e)
@@ -202,7 +209,7 @@ namespace MoadianApplication
             var setting = await _movadianService.GetMovadianSettingsAsync();
             // The cancel group is hidden in the designer and appears only when DeveloperMode is
             // set.
-            if (setting.DeveloperMode)
+            if (setting?.DeveloperMode == true)
             {
                 ribbonPageGroup_Cancelinvoice.Visible = true;
             }
@@ -240,8 +247,15 @@ namespace MoadianApplication
 
         private async void btnSaveLayout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await SaveLayoutAsync();
-            MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            try
+            {
+                await SaveLayoutAsync();
+                MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
 
         }
@@ -393,7 +407,7 @@ namespace MoadianApplication
 
         private void btnPropertyChanger_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            var frm = new FrmGridControlProperties(gridInvoices);
+            using var frm = new FrmGridControlProperties(gridInvoices);
             frm.ShowDialog();
         }
 

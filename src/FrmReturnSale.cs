@@ -75,9 +75,16 @@ namespace MoadianApplication
         {
             // The layout is saved and read with user 0, so every user shares one layout for this
             // report. A missing layout keeps the designer layout.
-            var layout = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
-            if (layout == null) return;
-            gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(layout.ReportStream));
+            try
+            {
+                var layout = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
+                if (layout == null) return;
+                gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(layout.ReportStream));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         async Task SaveLayout()
@@ -128,14 +135,21 @@ namespace MoadianApplication
 
         private void btnPropertyChanger_ItemClick(object sender, ItemClickEventArgs e)
         {
-            FrmGridControlProperties frmGridControlProperties = new FrmGridControlProperties(gridInvoices);
+            using FrmGridControlProperties frmGridControlProperties = new FrmGridControlProperties(gridInvoices);
             frmGridControlProperties.ShowDialog();
         }
 
         private async void btnSaveLayout_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await SaveLayout();
-            MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            try
+            {
+                await SaveLayout();
+                MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private async void btnInquery_ItemClick(object sender, ItemClickEventArgs e)
@@ -151,7 +165,7 @@ namespace MoadianApplication
             {
                 // A connectivity check runs before any work. A failed ping and any exception are
                 // both treated as "no internet".
-                Ping ping = new Ping();
+                using Ping ping = new Ping();
                 PingReply pingstatus = ping.Send("www.google.com");
                 if (pingstatus.Status != IPStatus.Success)
                 {
@@ -397,7 +411,7 @@ namespace MoadianApplication
 
             try
             {
-                Ping ping = new Ping();
+                using Ping ping = new Ping();
                 PingReply pingstatus = ping.Send("www.google.com");
                 if (pingstatus.Status != IPStatus.Success)
                 {
@@ -482,7 +496,7 @@ namespace MoadianApplication
 
             // Only the ids that passed the check are passed on, with the return-from-sale subject
             // and the optional tax id.
-            FrmMovadianSend frmMovadianSend = new FrmMovadianSend(InvoiceIds, _movadianService, _accountantService, _movadianFactory, InvoiceSubjects.برگشت_از_فروش, IrTaxId);
+            using FrmMovadianSend frmMovadianSend = new FrmMovadianSend(InvoiceIds, _movadianService, _accountantService, _movadianFactory, InvoiceSubjects.برگشت_از_فروش, IrTaxId);
             frmMovadianSend.ShowDialog();
             // Refreshes after the dialog closes whatever its outcome, so the statuses shown are
             // current.
@@ -525,7 +539,7 @@ namespace MoadianApplication
 
 
 
-            FrmSetReference frmSetReference = new FrmSetReference(_accountantService,_movadianService);
+            using FrmSetReference frmSetReference = new FrmSetReference(_accountantService,_movadianService);
             frmSetReference.ShowDialog();
             // SelectedInvoiceId is read from the FrmSetReference type, not from the dialog
             // instance. A value of 0 or less means no reference was chosen.

@@ -54,15 +54,22 @@ namespace MoadianApplication
         public static int SelectedInvoiceId { get; set; }
         private void btnPropertyChanger_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            FrmGridControlProperties frmGridControlProperties = new FrmGridControlProperties(gridInvoices);
+            using FrmGridControlProperties frmGridControlProperties = new FrmGridControlProperties(gridInvoices);
             frmGridControlProperties.ShowDialog();
         }
 
         private async void btnSaveLayout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await SaveLayout();
-            // This message appears only after the save finishes without throwing.
-            MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            try
+            {
+                await SaveLayout();
+                // This message appears only after the save finishes without throwing.
+                MessageBox.Show("ذخیره قالب با موفقیت انجام شد");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private async void btnRefreshData_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -107,11 +114,18 @@ namespace MoadianApplication
 
         private async Task LoadLayout()
         {
-            // A null result means no layout was saved, so the designer layout stays.
-            var res = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
-            if (res != null)
+            try
             {
-                gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(res.ReportStream));
+                // A null result means no layout was saved, so the designer layout stays.
+                var res = await _movadianService.GetReportLayoutAsync(REPORT_NAME, 0);
+                if (res != null)
+                {
+                    gridInvoices.MainView.RestoreLayoutFromStream(new MemoryStream(res.ReportStream));
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "خطا", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

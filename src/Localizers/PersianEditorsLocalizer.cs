@@ -156,7 +156,7 @@ namespace MoadianApplication.Localizers
                 case StringId.FormatPredefinedDataBarLightBlueGradient:
                     return "نوار ترکیبی آبی روشن";
                 case StringId.FormatPredefinedDataBarYellowGradient:
-                    return "نوار ترکیبی آبی روشن";
+                    return "نوار ترکیبی زرد";
                 case StringId.FormatPredefinedDataBarOrangeGradient:
                     return "نوار ترکیبی نارنجی";
                 case StringId.FormatPredefinedDataBarMintGradient:

@@ -26,11 +26,11 @@ namespace MoadianApplication.Services
             AccountantContext context = new AccountantContext();
             // A new SqlConnection is built from the context's connection string, so the command
             // below gets its own connection rather than the context's.
-            SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
+            using SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
 
             // The 90-second timeout applies only to these DataTable loads. The Dapper calls keep
             // the provider's default command timeout.
-            SqlCommand command = new SqlCommand("STP_Movadian_Invoices", connection)
+            using SqlCommand command = new SqlCommand("STP_Movadian_Invoices", connection)
             {
                 CommandType = CommandType.StoredProcedure,
                 CommandTimeout = 90
@@ -38,7 +38,7 @@ namespace MoadianApplication.Services
 
             await connection.OpenAsync();
 
-            SqlDataAdapter adapter = new SqlDataAdapter(command);
+            using SqlDataAdapter adapter = new SqlDataAdapter(command);
             DataSet ds = new DataSet();
             // Fill uses the connection that was opened above. Only the first result set is
             // returned, and any further ones are ignored.
@@ -89,9 +89,9 @@ namespace MoadianApplication.Services
         public async Task<DataTable> GetReturnSaleInvoicesAsync()
         {
             AccountantContext context = new AccountantContext();
-            SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
+            using SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
 
-            SqlCommand command = new SqlCommand("STP_Movadian_GetAllReturnSales", connection)
+            using SqlCommand command = new SqlCommand("STP_Movadian_GetAllReturnSales", connection)
             {
                 CommandType = CommandType.StoredProcedure,
                 CommandTimeout = 90
@@ -99,7 +99,7 @@ namespace MoadianApplication.Services
 
             await connection.OpenAsync();
 
-            SqlDataAdapter adapter = new SqlDataAdapter(command);
+            using SqlDataAdapter adapter = new SqlDataAdapter(command);
             DataSet ds = new DataSet();
             adapter.Fill(ds);
 
@@ -109,9 +109,9 @@ namespace MoadianApplication.Services
         public async Task<DataTable> GetSentInvoicesAsync()
         {
             AccountantContext context = new AccountantContext();
-            SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
+            using SqlConnection connection = new SqlConnection(context.GetConnection().ConnectionString);
 
-            SqlCommand command = new SqlCommand("STP_Movadian_Sent_Invoices", connection)
+            using SqlCommand command = new SqlCommand("STP_Movadian_Sent_Invoices", connection)
             {
                 CommandType = CommandType.StoredProcedure,
                 CommandTimeout = 90
@@ -119,7 +119,7 @@ namespace MoadianApplication.Services
 
             await connection.OpenAsync();
 
-            SqlDataAdapter adapter = new SqlDataAdapter(command);
+            using SqlDataAdapter adapter = new SqlDataAdapter(command);
             DataSet ds = new DataSet();
             adapter.Fill(ds);
 

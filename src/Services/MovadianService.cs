@@ -362,9 +362,10 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
                     return true;
                 }
 
-                // statusModel is nullable in the table. With a non-blank status and a null
-                // statusModel, the Trim call throws, and that throw is outside the try block
-                // above.
+                // A header with no inquiry result (statusModel null or empty) has no inquiry
+                // status to match, so the loop moves on to the next header.
+                if (string.IsNullOrWhiteSpace(header.statusModel))
+                    continue;
                 var input = JsonConvert.DeserializeObject
                               <InquiryResultModel>(header.statusModel.Trim());
                 // The comparison ignores case and surrounding spaces. Any other value, such as a
@@ -390,11 +391,11 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
         public async Task<DataTable> GetRequestDataTable()
         {
             var context = new AccountantContext();
-            SqlConnection con = new SqlConnection(context.GetConnection().ConnectionString);
-            SqlCommand cmd = new SqlCommand("STP_Movadian_InvoiceHeader", con);
+            using SqlConnection con = new SqlConnection(context.GetConnection().ConnectionString);
+            using SqlCommand cmd = new SqlCommand("STP_Movadian_InvoiceHeader", con);
             cmd.CommandType = CommandType.StoredProcedure;
             await con.OpenAsync();
-            SqlDataAdapter sda = new SqlDataAdapter(cmd);
+            using SqlDataAdapter sda = new SqlDataAdapter(cmd);
             DataSet ds = new DataSet();
             sda.Fill(ds);
             return ds.Tables[0];
@@ -448,7 +449,7 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
         public async Task InsertAsync(MovadianInsertModel model)
         {
             var context = new AccountantContext();
-            var conncetion = context.GetConnection();
+            using var conncetion = context.GetConnection();
             //اینگونه سعی میکنیم تا هدر و همچنین دیتیل های فاکتور در یک تراکنش در یک دیتابیس قرار بگیرند
             conncetion.Open();
             using (IDbTransaction transaction = conncetion.BeginTransaction())

@@ -81,6 +81,23 @@ namespace MoadianApplication.Tests
             }
             finally { Sql("UPDATE MovadianSettings SET DeveloperMode = 0"); }
             Assert.True(Get(() => Movadian.ExistTablesAsync()));
+
+            // Before any settings are saved, the main form and the requests report still load their lists.
+            var settings = Get(() => Movadian.GetMovadianSettingsAsync());
+            Sql("DELETE FROM MovadianSettings");
+            try
+            {
+                Run(() =>
+                {
+                    var main = OpenMain();
+                    Assert.Contains(id, Rows(main));
+                    var report = Open(new FrmMovadianInquiry(Movadian, Accountant, Factory));
+                    Assert.NotNull(Field<GridControl>(report, "gridInvoices").DataSource);
+                    report.Close();
+                    main.Close();
+                });
+            }
+            finally { Sql("INSERT INTO MovadianSettings (BaseURL, ClientId, PrivateKey, DeveloperMode) VALUES (@BaseURL, @ClientId, @PrivateKey, @DeveloperMode)", settings); }
         }
 
         [Fact]
@@ -116,6 +133,7 @@ namespace MoadianApplication.Tests
                     Assert.Equal(1, Scalar<int>("SELECT COUNT(*) FROM TBL_MovadianPayments WHERE HeaderId = @Id", header));
                 }
                 Assert.Equal(LatestHeader(first), View(main).GetRowCellValue(Array.IndexOf(Rows(main), first), "MovadianHeaderId"));
+                Assert.False(Get(() => ((MovadianService)Movadian).ExistSuccessfulTransactionAsync(LatestHeader(first))));
                 main.Close();
             });
         }
@@ -137,6 +155,8 @@ namespace MoadianApplication.Tests
                 Assert.Equal("success", Status(LatestHeader(sent)));
                 Assert.Contains("\"Status\":\"SUCCESS\"", Get(() => Movadian.GetMovadianHeaderAsync(LatestHeader(sent))).statusModel);
                 Assert.Equal("failed", Status(LatestHeader(unsent)));
+                Assert.True(Get(() => ((MovadianService)Movadian).ExistSuccessfulTransactionAsync(LatestHeader(sent))));
+                Assert.False(Get(() => ((MovadianService)Movadian).ExistSuccessfulTransactionAsync(LatestHeader(unsent))));
                 main.Close();
             });
         }
@@ -266,6 +286,25 @@ namespace MoadianApplication.Tests
                 Click(again, "btnSaveLayout_ItemClick");
                 again.Close();
             });
+
+            // Where the layouts cannot be read or written, each form says so and opens with its list.
+            Sql("ALTER TABLE TBL_MovadianReportLayout RENAME TO TBL_MovadianReportLayoutAway");
+            try
+            {
+                Run(() =>
+                {
+                    foreach (var open in new Func<Form>[] { OpenMain, () => Open(new FrmMovadianInquiry(Movadian, Accountant, Factory)), () => Open(new FrmReturnSale(Movadian, Accountant, Factory)), () => Open(new FrmSetReference(Accountant, Movadian)) })
+                    {
+                        Messages.Clear();
+                        var form = open();
+                        Assert.NotNull(Field<GridControl>(form, "gridInvoices").DataSource);
+                        Click(form, "btnSaveLayout_ItemClick");
+                        Assert.Equal(2, Messages.Count(m => m.Contains("TBL_MovadianReportLayout")));
+                        form.Close();
+                    }
+                });
+            }
+            finally { Sql("ALTER TABLE TBL_MovadianReportLayoutAway RENAME TO TBL_MovadianReportLayout"); }
         }
 
         /// <summary>A sale sent and accepted, a return not yet sent, and the returns form open.</summary>
