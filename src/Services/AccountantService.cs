@@ -55,9 +55,7 @@ namespace MoadianApplication.Services
             param.Add("InvoiceId", InvoiceId, DbType.Int32, ParameterDirection.Input);
 
             // Returns null when the procedure yields no row for the given id.
-            var invoice = await context.GetConnection().QueryFirstOrDefaultAsync<Invoice>("STP_Movadian_GetInvoice", param, commandType: CommandType.StoredProcedure);
-
-            return invoice;
+            return await context.GetConnection().QueryFirstOrDefaultAsync<Invoice>("STP_Movadian_GetInvoice", param, commandType: CommandType.StoredProcedure);
         }
 
         public async Task<Invoice> GetReturnSaleInvoiceAsync(int InvoiceId)
@@ -68,9 +66,7 @@ namespace MoadianApplication.Services
             param.Add("InvoiceId", InvoiceId, DbType.Int32, ParameterDirection.Input);
 
             // Like GetInvoiceAsync, this returns null when no return sale matches the id.
-            var invoice = await context.GetConnection().QueryFirstOrDefaultAsync<Invoice>("STP_Movadian_GetReturnSaleInvoice", param, commandType: CommandType.StoredProcedure);
-
-            return invoice;
+            return await context.GetConnection().QueryFirstOrDefaultAsync<Invoice>("STP_Movadian_GetReturnSaleInvoice", param, commandType: CommandType.StoredProcedure);
         }
 
         public async Task<List<InvoiceItem>> GetInvoiceItemsAsync(int InvoiceId)

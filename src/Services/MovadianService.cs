@@ -18,21 +18,20 @@ using TaxCollectData.Library.Dto.Properties;
 using System.Text.RegularExpressions;
 using TaxCollectData.Library.Dto.Config;
 using TaxCollectData.Library.Abstraction;
-using MoadianApplication.Services;
 
 namespace MoadianApplication.Services
 {
     public class MovadianService : IMovadianService
     {
         #region Report Layout
-        public async Task SaveReportLayoutAsync(Models.ReportLayout reportLayout)
+        public async Task SaveReportLayoutAsync(ReportLayout reportLayout)
         {
             var context = new AccountantContext();
             var parameters = new DynamicParameters();
             parameters.Add("UserId", reportLayout.UserId, dbType: DbType.Int32);
             parameters.Add("ReportName", reportLayout.ReportName, dbType: DbType.String);
             parameters.Add("ReportStream", reportLayout.ReportStream, dbType: DbType.Binary);
-            var quertResult = await context.GetConnection()
+            await context.GetConnection()
                 .QueryAsync("STP_Movadian_SaveLayout",
                     parameters, null, null, CommandType.StoredProcedure);
         }
@@ -48,11 +47,10 @@ namespace MoadianApplication.Services
             parameters.Add("ReportName", ReportName, dbType: DbType.String);
 
 
-            var queryResult = await context.GetConnection().
+            return await context.GetConnection().
                 QueryFirstOrDefaultAsync<ReportLayout>("STP_Movadian_GetLayout",
                     parameters, null, null,
                     CommandType.StoredProcedure);
-            return queryResult;
         }
 
         #endregion
@@ -67,11 +65,10 @@ namespace MoadianApplication.Services
         public async Task<SettingsModel> GetMovadianSettingsAsync()
         {
             var context = new AccountantContext();
-            var query = await context.GetConnection()
+            return await context.GetConnection()
                 .QuerySingleOrDefaultAsync<SettingsModel>(
                 "STP_Movadian_Settings",
                     commandType: CommandType.StoredProcedure);
-            return query;
         }
         public async Task<string> GetBaseUrlAsync()
         {
@@ -113,20 +110,17 @@ namespace MoadianApplication.Services
                  properties: new NormalProperties(ClientType.InternetSales, ""),
                  baseAddress: settings.BaseURL);
 
-            var result = await TaxApiService.Instance.TaxApis.GetServerInformationAsync();
-            return result;
+            return await TaxApiService.Instance.TaxApis.GetServerInformationAsync();
         }
         public async Task<TokenModel> GetTokenAsync()
         {
-            var result = await TaxApiService.Instance.TaxApis.RequestTokenAsync();
-            return result;
+            return await TaxApiService.Instance.TaxApis.RequestTokenAsync();
         }
         public async Task<FiscalInformationModel> GetEconomicCodeInformationAsync()
         {
             var clientId = await GetClinetIdAsync();
-            var response = await TaxApiService.Instance.TaxApis
+            return await TaxApiService.Instance.TaxApis
                 .GetFiscalInformationAsync(clientId);
-            return response;
         }
         /// <summary>
         /// The order matters. Init configures the shared TaxApiService, the token request runs
@@ -339,11 +333,11 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
                 var header = await GetMovadianHeaderAsync(id);
                 if(header== null)
                 { return false; }
-                var quert = $"SELECT * FROM {Constants.TBL_MovadianHeaders} WHERE transactionId ={header.transactionId.ToString()}";
+                var query = $"SELECT * FROM {Constants.TBL_MovadianHeaders} WHERE transactionId ={header.transactionId}";
                 headers = (await context.GetConnection()
-                    .QueryAsync<MovadianHeader>(quert)).ToList();
+                    .QueryAsync<MovadianHeader>(query)).ToList();
             }
-            catch (Exception ex)
+            catch
             {
                 return false;
             }
@@ -449,10 +443,10 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
         public async Task InsertAsync(MovadianInsertModel model)
         {
             var context = new AccountantContext();
-            using var conncetion = context.GetConnection();
+            using var connection = context.GetConnection();
             //اینگونه سعی میکنیم تا هدر و همچنین دیتیل های فاکتور در یک تراکنش در یک دیتابیس قرار بگیرند
-            conncetion.Open();
-            using (IDbTransaction transaction = conncetion.BeginTransaction())
+            connection.Open();
+            using (IDbTransaction transaction = connection.BeginTransaction())
             {
                 try
                 {
@@ -467,7 +461,7 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
                         @todam, @tbill, @tonw, @torv, @tocv, @setm, @cap, @insp, @tvop, @tax17, @statusModel, @CanceledDate)";
 
 
-                    conncetion.Execute(query,
+                    connection.Execute(query,
                         model.MovadianHeader, transaction);
                     foreach (var body in model.MovadianBodies)
                     {
@@ -481,7 +475,7 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
                             @cop, @vop, @bsrn, @tsstam)";
 
 
-                        conncetion.Execute(query,
+                        connection.Execute(query,
                             body, transaction);
                     }
 
@@ -497,7 +491,7 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
                                     VALUES    (@HeaderId, @iinn, @acn, @trmn, @pmt, @trn, @pcn, @pid, @pdt, @pv)";
 
 
-                            conncetion.Execute(query,
+                            connection.Execute(query,
                                 payment, transaction);
                         }
                     }
@@ -524,9 +518,8 @@ CREATE TABLE [dbo].[{Constants.TBL_MovadianHeaders}](
         {
             var context = new AccountantContext();
             
-            var query = $"SELECT TOP(1)* FROM {Constants.TBL_MovadianHeaders} WHERE Id={headerId.ToString()}";
-            var data = await context.GetConnection().QuerySingleOrDefaultAsync<MovadianHeader>(query);
-            return data;
+            var query = $"SELECT TOP(1)* FROM {Constants.TBL_MovadianHeaders} WHERE Id={headerId}";
+            return await context.GetConnection().QuerySingleOrDefaultAsync<MovadianHeader>(query);
         }
         /// <summary>
         /// Gives the next header Id, because Headers.Id has no IDENTITY. An empty table starts at
