@@ -81,7 +81,7 @@ namespace MoadianApplication
                 
         }
 
-        private async System.Threading.Tasks.Task LoadLayout()
+        private async Task LoadLayout()
         {
             try
             {
@@ -112,7 +112,7 @@ namespace MoadianApplication
             await _movadianService.SaveReportLayoutAsync(layout);
         }
 
-        private async System.Threading.Tasks.Task RefreshDataAsync()
+        private async Task RefreshDataAsync()
         {
             var grid = gridInvoices.MainView as GridView;
 
@@ -179,7 +179,7 @@ namespace MoadianApplication
                 return;
             }
 
-            MoadianApplication.Models.SettingsModel movadianSettingsModel = null;
+            SettingsModel movadianSettingsModel = null;
             try
             {
                 movadianSettingsModel = await _movadianService.GetMovadianSettingsAsync();
@@ -221,14 +221,14 @@ namespace MoadianApplication
                 var id = (int)grid.GetRowCellValue(sr, "InvoiceId");
                 // A DBNull cell gives an empty string from ToString. An empty string means the
                 // invoice has no header yet, so it is treated as new.
-                var transactionId = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
+                var headerIdText = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
 
-                if (string.IsNullOrWhiteSpace(transactionId))
+                if (string.IsNullOrWhiteSpace(headerIdText))
                     InvoiceIds.Add(id);
                 else
                 {
-                    int _id = Convert.ToInt32(transactionId);
-                    var movadianHeader = await _movadianService.GetMovadianHeaderAsync(_id);
+                    int headerId = Convert.ToInt32(headerIdText);
+                    var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
                     // A row with a header may be sent again only when it has no status yet, when
                     // an inquiry came back "success", or when a send came back "failed". Any other
                     // state counts as already sent.
@@ -336,10 +336,9 @@ namespace MoadianApplication
                 grid.ShowLoadingPanel();
 
                 //اتصال به سرور
-                var serverInfo = new ServerInformationModel();
                 try
                 {
-                    serverInfo = await _movadianService.InitAsync();
+                    var serverInfo = await _movadianService.InitAsync();
                     if (serverInfo is null)
                     {
                         MessageBox.Show("اتصال با سرور برقرار نشد");
@@ -354,10 +353,9 @@ namespace MoadianApplication
                     return;
                 }
 
-                TokenModel token = new TokenModel();
                 try
                 {
-                    token = await _movadianService.GetTokenAsync();
+                    var token = await _movadianService.GetTokenAsync();
                     if (token is null)
                     {
                         MessageBox.Show("توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
@@ -373,7 +371,7 @@ namespace MoadianApplication
                 }
 
                 //اطلاعات حافظه مالی
-                var fiscalInformation = new FiscalInformationModel();
+                FiscalInformationModel fiscalInformation = null;
                 try
                 {
                     fiscalInformation = await _movadianService.GetEconomicCodeInformationAsync();
@@ -399,11 +397,11 @@ namespace MoadianApplication
                 // Errors from outside the per-row try end the whole batch in the outer catch.
                 foreach (var sr in grid.GetSelectedRows())
                 {
-                    var transactionId = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
+                    var headerIdText = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
 
-                    if (!string.IsNullOrWhiteSpace(transactionId))
+                    if (!string.IsNullOrWhiteSpace(headerIdText))
                     {
-                        int headerId = Convert.ToInt32(transactionId);
+                        int headerId = Convert.ToInt32(headerIdText);
                         var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
 
                         // Cancellation takes the opposite pairs from sending: an inquiry that is
@@ -506,16 +504,15 @@ namespace MoadianApplication
             {
                 foreach (var sr in grid.GetSelectedRows())
                 {
-                    var transactionId = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
+                    var headerIdText = grid.GetRowCellValue(sr, "MovadianHeaderId").ToString().Trim();
 
-                    if (!string.IsNullOrWhiteSpace(transactionId))
+                    if (!string.IsNullOrWhiteSpace(headerIdText))
                     {
-                        int headerId = Convert.ToInt32(transactionId);
+                        int headerId = Convert.ToInt32(headerIdText);
 
                         var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
 
                         var responseModel = movadianHeader.responseModel.Trim();
-                        var status = movadianHeader.status.Trim();
 
                         if (!string.IsNullOrWhiteSpace(responseModel))
                         {
@@ -595,10 +592,9 @@ namespace MoadianApplication
 
 
             //اتصال به سرور
-            var serverInfo = new ServerInformationModel();
             try
             {
-                serverInfo = await _movadianService.InitAsync();
+                var serverInfo = await _movadianService.InitAsync();
                 if (serverInfo is null)
                 {
                     MessageBox.Show("اتصال با سرور برقرار نشد");
@@ -613,10 +609,9 @@ namespace MoadianApplication
                 return;
             }
 
-            TokenModel token = new TokenModel();
             try
             {
-                token = await _movadianService.GetTokenAsync();
+                var token = await _movadianService.GetTokenAsync();
                 if (token is null)
                 {
                     MessageBox.Show("توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
@@ -632,7 +627,7 @@ namespace MoadianApplication
             }
 
             //اطلاعات حافظه مالی
-            var fiscalInformation = new FiscalInformationModel();
+            FiscalInformationModel fiscalInformation = null;
             try
             {
                 fiscalInformation = await _movadianService.GetEconomicCodeInformationAsync();

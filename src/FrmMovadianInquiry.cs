@@ -1,3 +1,4 @@
+using MoadianApplication.Enums;
 using MoadianApplication.Facctory;
 using MoadianApplication.Models;
 using MoadianApplication.Services;
@@ -44,11 +45,10 @@ namespace MoadianApplication
             try
             {
                 gridView.ShowLoadingPanel();
-                DataTable dataTable = await _movadianService.GetRequestDataTable();
-                gridInvoices.DataSource = dataTable;
+                gridInvoices.DataSource = await _movadianService.GetRequestDataTable();
                 gridView.HideLoadingPanel();
             }
-            catch (Exception exception)
+            catch
             {
                 gridView.HideLoadingPanel();
                 MessageBox.Show("خطا در دریافت فاکتورها لطفا دوباره امتحان فرمایید");
@@ -79,8 +79,7 @@ namespace MoadianApplication
                 // Pings a public host before any server call. A failed reply or a ping exception
                 // ends the handler before any row is read.
                 using Ping myPing = new Ping();
-                String host = "www.google.com";
-                PingReply reply = myPing.Send(host);
+                PingReply reply = myPing.Send("www.google.com");
                 if (reply.Status != IPStatus.Success)
                 {
                     MessageBox.Show("لطفا اینترنت خود را بررسی فرمایید", "خطا");
@@ -101,7 +100,6 @@ namespace MoadianApplication
                 {
                     var responseModel = grid.GetRowCellValue(i, "responseModel").ToString().Trim();
                     int headerId = Convert.ToInt32(grid.GetRowCellValue(i, "Id").ToString().Trim());
-                    var status = grid.GetRowCellValue(i, "status").ToString().Trim();
                     // A row with no stored submission response is marked failed with empty status
                     // JSON, and the server is not contacted.
                     if (string.IsNullOrWhiteSpace(responseModel))
@@ -125,7 +123,7 @@ namespace MoadianApplication
                         {
                             // Data is parsed again so that it is serialized as nested JSON rather
                             // than as a quoted string. Missing Data is stored as an empty string.
-                            var data = response.Data == null ? "" : JsonConvert.DeserializeObject<dynamic>(response.Data?.ToString());
+                            var data = response.Data == null ? "" : JsonConvert.DeserializeObject<dynamic>(response.Data.ToString());
                             var model = new
                             {
                                 response.Uid,
@@ -284,7 +282,7 @@ namespace MoadianApplication
                     var initializeResult = await _movadianService.InitAsync();
                     if (initializeResult == null)
                     {
-                        MessageBox.Show($"اتصال با سرور برقرار نشد");
+                        MessageBox.Show("اتصال با سرور برقرار نشد");
                         grid.HideLoadingPanel();
                         return;
                     }
@@ -301,7 +299,7 @@ namespace MoadianApplication
                     var tokenResult = await _movadianService.GetTokenAsync();
                     if (tokenResult == null)
                     {
-                        MessageBox.Show($"توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
+                        MessageBox.Show("توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
                         grid.HideLoadingPanel();
                         return;
                     }
@@ -319,7 +317,7 @@ namespace MoadianApplication
                     fiscalInformation = await _movadianService.GetEconomicCodeInformationAsync();
                     if (fiscalInformation == null)
                     {
-                        MessageBox.Show($"توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
+                        MessageBox.Show("توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
                         grid.HideLoadingPanel();
                         return;
                     }
@@ -331,7 +329,7 @@ namespace MoadianApplication
                     return;
                 }
 
-                var memoryId = fiscalInformation.EconomicCode;
+                var economicCode = fiscalInformation.EconomicCode;
 
                 string msg = string.Empty;
                 foreach (int i in grid.GetSelectedRows())
@@ -344,17 +342,17 @@ namespace MoadianApplication
 
                     // Rows whose ins is 3 skip both prompts. Answering No to either prompt skips
                     // the row.
-                    if (header.ins != 3)
+                    if (header.ins != (int)InvoiceSubjects.ابطالی)
                     {
                         if (header.CanceledDate != null)
                         {
-                            if (MessageBox.Show("فاکتور با شماره " + header.transactionId.ToString() + " قبلا ارسال گردیده است. آیا میخواهید دوباره به سامانه ارسال گردد؟ ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                            if (MessageBox.Show("فاکتور با شماره " + header.transactionId + " قبلا ارسال گردیده است. آیا میخواهید دوباره به سامانه ارسال گردد؟ ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 continue;
                         }
                         // Matches the trimmed lower-case status written by the inquiry step.
                         if (header.status.ToLower().Trim() != "success")
                         {
-                            if (MessageBox.Show("فاکتور با شماره " + header.transactionId.ToString() + " در حالت موفق نیست آیا اطمینان به ارسال دارید؟> ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                            if (MessageBox.Show("فاکتور با شماره " + header.transactionId + " در حالت موفق نیست آیا اطمینان به ارسال دارید؟> ", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 continue;
                         }
                     }
@@ -366,7 +364,7 @@ namespace MoadianApplication
                         var transaction = await _accountantService.GetInvoiceAsync(header.transactionId);
                         var key = await _movadianService.GetLastKey();
                         var clientId = await _movadianService.GetClinetIdAsync();
-                        var invoice = _movadianFactory.PrepareCancelInvoice(key, clientId.Trim(), memoryId.Trim(), transaction, header);
+                        var invoice = _movadianFactory.PrepareCancelInvoice(key, clientId.Trim(), economicCode.Trim(), transaction, header);
                         await _movadianService.InsertAsync(_movadianFactory.PrepareInsertModel(key, Convert.ToInt32(transaction.InvoiceId), invoice));
                         var response = TaxCollectData.Library.Business.TaxApiService.Instance.TaxApis.SendInvoices(new System.Collections.Generic.List<InvoiceDto> { invoice });
                         if (response != null && response.Status == 200)

@@ -114,7 +114,7 @@ namespace MoadianApplication
                 gridInvoices.DataSource = await _accountantService.GetReturnSaleInvoicesAsync();
                 grid.HideLoadingPanel();
             }
-            catch (Exception ex)
+            catch
             {
                 grid.HideLoadingPanel();
                 MessageBox.Show("خطا در دریافت فاکتورها لطفا دوباره امتحان فرمایید");
@@ -188,47 +188,46 @@ namespace MoadianApplication
                 foreach (var item in grid.GetSelectedRows())
                 {
                     // An empty header id means the invoice was never sent, so the row is skipped.
-                    var _headerId = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
-                    if (!string.IsNullOrWhiteSpace(_headerId))
+                    var headerIdText = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
+                    if (!string.IsNullOrWhiteSpace(headerIdText))
                     {
-                        var headerId = Convert.ToInt32(_headerId);
+                        var headerId = Convert.ToInt32(headerIdText);
                         var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
-                        string res = movadianHeader.responseModel.Trim();
-                        var status = movadianHeader.status.Trim();
+                        string responseModel = movadianHeader.responseModel.Trim();
 
                         // A header with no stored response is marked "failed" with an empty
                         // response and is not inquired.
-                        if (string.IsNullOrWhiteSpace(res))
+                        if (string.IsNullOrWhiteSpace(responseModel))
                         {
                             await _movadianService.UpdateStatusAsync(headerId, "", "failed");
                             continue;
                         }
 
                         var asyncResponseModel =
-                           JsonConvert.DeserializeObject<TaxCollectData.Library.Dto.Transfer.AsyncResponseModel>(res);
+                           JsonConvert.DeserializeObject<TaxCollectData.Library.Dto.Transfer.AsyncResponseModel>(responseModel);
                         var result = asyncResponseModel.Result.ToList();
                         // Only the first result's reference number is inquired.
                         var referenceNumber = result[0].ReferenceNumber;
 
-                        var r = await _movadianService.InquiryByReferenceIdAsync(referenceNumber);
+                        var inquiryResult = await _movadianService.InquiryByReferenceIdAsync(referenceNumber);
 
                         // When the inquiry returns nothing, the header is left unchanged.
-                        if (r == null)
+                        if (inquiryResult == null)
                             continue;
 
                         var statusObject = new
                         {
-                            uid = r.Uid,
-                            referenceNumber = r.ReferenceNumber,
-                            status = r.Status,
-                            data = r.Data == null ? "" : JsonConvert.DeserializeObject<object>(r.Data?.ToString()),
-                            fiscalId = r.FiscalId,
-                            packetType = r.PacketType
+                            uid = inquiryResult.Uid,
+                            referenceNumber = inquiryResult.ReferenceNumber,
+                            status = inquiryResult.Status,
+                            data = inquiryResult.Data == null ? "" : JsonConvert.DeserializeObject<object>(inquiryResult.Data.ToString()),
+                            fiscalId = inquiryResult.FiscalId,
+                            packetType = inquiryResult.PacketType
                         };
                         // Status is stored trimmed and lower-cased to match the lower-case
                         // comparisons used when sending, cancelling and setting a reference.
                         await _movadianService.UpdateStatusAsync(headerId, JsonConvert.SerializeObject(statusObject),
-                            r.Status.Trim().ToLower());
+                            inquiryResult.Status.Trim().ToLower());
 
                         continue;
                     }
@@ -290,11 +289,11 @@ namespace MoadianApplication
                     grid.HideLoadingPanel();
                     return;
                 }
-                TaxCollectData.Library.Dto.Content.FiscalInformationModel inf = null;
+                TaxCollectData.Library.Dto.Content.FiscalInformationModel fiscalInformation = null;
                 try
                 {
-                    inf = await _movadianService.GetEconomicCodeInformationAsync();
-                    if (inf == null)
+                    fiscalInformation = await _movadianService.GetEconomicCodeInformationAsync();
+                    if (fiscalInformation == null)
                     {
                         MessageBox.Show("توکن دریافت نشد لطفا اطلاعات خود را(در کارپوشه) بررسی فرمایید");
                         grid.HideLoadingPanel();
@@ -308,21 +307,21 @@ namespace MoadianApplication
                     grid.HideLoadingPanel();
                     return;
                 }
-                string economicCode = inf.EconomicCode;
+                string economicCode = fiscalInformation.EconomicCode;
 
                 string msg = string.Empty;
 
                 foreach (var item in grid.GetSelectedRows())
                 {
-                    var _headerId = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
+                    var headerIdText = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
 
-                    if (!string.IsNullOrWhiteSpace(_headerId))
+                    if (!string.IsNullOrWhiteSpace(headerIdText))
                     {
-                        var headerId = Convert.ToInt32(_headerId);
+                        var headerId = Convert.ToInt32(headerIdText);
                         var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
                         // Only headers with ins/status 3/failed or 4/success get a cancel invoice.
                         // Other selected rows are skipped without any message.
-                        if ((movadianHeader.ins == 3 && movadianHeader.status.Trim().ToLower() == "failed") || (movadianHeader.ins == 4 && movadianHeader.status.Trim().ToLower() == "success"))
+                        if ((movadianHeader.ins == (int)InvoiceSubjects.ابطالی && movadianHeader.status.Trim().ToLower() == "failed") || (movadianHeader.ins == (int)InvoiceSubjects.برگشت_از_فروش && movadianHeader.status.Trim().ToLower() == "success"))
                         {
 
                             try
@@ -386,7 +385,7 @@ namespace MoadianApplication
             // Both send buttons share this handler. Only the "with reference" button asks for a
             // tax id first, and closing that dialog with an empty id cancels the whole send. A
             // plain send passes a null tax id.
-            if (e.Item as BarButtonItem == btnSendToMovadianWithRef)
+            if (e.Item == btnSendToMovadianWithRef)
             {
                 using (FrmGetTaxId frmGetTaxId = new FrmGetTaxId())
                 {
@@ -460,17 +459,17 @@ namespace MoadianApplication
             {
                 // InvoiceId is unboxed directly, so the column must hold an int.
                 var invoiceId = (int)grid.GetRowCellValue(item, "InvoiceId");
-                var _headerId = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
-                if (string.IsNullOrWhiteSpace(_headerId))
+                var headerIdText = grid.GetRowCellValue(item, "MovadianHeaderId").ToString().Trim();
+                if (string.IsNullOrWhiteSpace(headerIdText))
                 {
                     InvoiceIds.Add(invoiceId);
                     continue;
                 }
-                var headerId = Convert.ToInt32(_headerId);
+                var headerId = Convert.ToInt32(headerIdText);
                 var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
                 // A row may be sent again only when its header has no status, or its ins/status
                 // pair is 3/success, 2/failed or 4/failed. Any other pair counts as already sent.
-                if (string.IsNullOrWhiteSpace(movadianHeader.status) || (movadianHeader.ins == 3 && movadianHeader.status.Trim().ToLower() == "success") || (movadianHeader.ins == 2 && movadianHeader.status.Trim().ToLower() == "failed") || (movadianHeader.ins == 4 && movadianHeader.status.Trim().ToLower() == "failed"))
+                if (string.IsNullOrWhiteSpace(movadianHeader.status) || (movadianHeader.ins == (int)InvoiceSubjects.ابطالی && movadianHeader.status.Trim().ToLower() == "success") || (movadianHeader.ins == 2 && movadianHeader.status.Trim().ToLower() == "failed") || (movadianHeader.ins == (int)InvoiceSubjects.برگشت_از_فروش && movadianHeader.status.Trim().ToLower() == "failed"))
                 {
                     InvoiceIds.Add(invoiceId);
                     continue;
@@ -481,16 +480,16 @@ namespace MoadianApplication
             // sent.
             if (existIds.Any())
             {
-                string ext = string.Empty;
+                string ids = string.Empty;
                 foreach (var item in existIds)
                 {
-                    ext += item.ToString() + ", ";
+                    ids += item + ", ";
                 }
                 // Drops the trailing ", ". For ids 12 and 15 the text "12, 15, " becomes "12, 15".
                 // This is only reached with at least one id, so the string is never shorter than
                 // two characters.
-                ext = ext.Substring(0, ext.Length - 2);
-                MessageBox.Show("سریال های " + ext + " قبلا ارسال شده است ");
+                ids = ids.Substring(0, ids.Length - 2);
+                MessageBox.Show("سریال های " + ids + " قبلا ارسال شده است ");
                 return;
             }
 
@@ -520,17 +519,16 @@ namespace MoadianApplication
             }
 
             var selectedRow = grid.GetSelectedRows()[0];
-            var _headerId = grid.GetRowCellValue(selectedRow, "MovadianHeaderId").ToString().Trim();
-            var headerId = 0;
+            var headerIdText = grid.GetRowCellValue(selectedRow, "MovadianHeaderId").ToString().Trim();
             // headerId stays 0 when the text is empty or not a number. It is only used inside the
             // non-empty branch below.
-            int.TryParse(_headerId, out headerId);
-            if (!string.IsNullOrWhiteSpace(_headerId))
+            int.TryParse(headerIdText, out var headerId);
+            if (!string.IsNullOrWhiteSpace(headerIdText))
             {
                 var movadianHeader = await _movadianService.GetMovadianHeaderAsync(headerId);
                 // A reference cannot be set once the header has ins 4 with status success, pending
                 // or in-progress. Rows with no header id skip this check.
-                if ((movadianHeader.ins == 4 && movadianHeader.status.Trim().ToLower() == "success") || (movadianHeader.ins == 4 && movadianHeader.status.Trim().ToLower() == "pending") || (movadianHeader.ins == 4 && movadianHeader.status.Trim().ToLower() == "in-progress"))
+                if ((movadianHeader.ins == (int)InvoiceSubjects.برگشت_از_فروش && movadianHeader.status.Trim().ToLower() == "success") || (movadianHeader.ins == (int)InvoiceSubjects.برگشت_از_فروش && movadianHeader.status.Trim().ToLower() == "pending") || (movadianHeader.ins == (int)InvoiceSubjects.برگشت_از_فروش && movadianHeader.status.Trim().ToLower() == "in-progress"))
                 {
                     MessageBox.Show("این فاکتور قبلا ارسال شده است و تعیین مرجع برای آن امکان پذیر نیست");
                     return;
