@@ -419,7 +419,7 @@ namespace MoadianApplication
 
                                 var key = await _movadianService.GetLastKey();
 
-                                var clientId = await _movadianService.GetClinetIdAsync();
+                                var clientId = await _movadianService.GetClientIdAsync();
 
                                 var invoice = _movadianFactory.PrepareCancelInvoice(key, clientId.Trim(), economicCode.Trim(), transaction, movadianHeader);
 
@@ -660,7 +660,7 @@ namespace MoadianApplication
 
                     var key = await _movadianService.GetLastKey();
 
-                    var clientId = await _movadianService.GetClinetIdAsync();
+                    var clientId = await _movadianService.GetClientIdAsync();
 
                     // This overload takes the typed tax id instead of a stored header. No header
                     // state is checked, and no cancel date is set on success.

@@ -363,7 +363,7 @@ namespace MoadianApplication
                     {
                         var transaction = await _accountantService.GetInvoiceAsync(header.transactionId);
                         var key = await _movadianService.GetLastKey();
-                        var clientId = await _movadianService.GetClinetIdAsync();
+                        var clientId = await _movadianService.GetClientIdAsync();
                         var invoice = _movadianFactory.PrepareCancelInvoice(key, clientId.Trim(), economicCode.Trim(), transaction, header);
                         await _movadianService.InsertAsync(_movadianFactory.PrepareInsertModel(key, Convert.ToInt32(transaction.InvoiceId), invoice));
                         var response = TaxCollectData.Library.Business.TaxApiService.Instance.TaxApis.SendInvoices(new System.Collections.Generic.List<InvoiceDto> { invoice });

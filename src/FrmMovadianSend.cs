@@ -109,7 +109,7 @@ namespace MoadianApplication
             }
 
             var economicCode = fiscalInformation.EconomicCode;
-            var clientId = (await _movadianService.GetClinetIdAsync()).Trim();
+            var clientId = (await _movadianService.GetClientIdAsync()).Trim();
 
             // A failure on one invoice is collected and the loop goes on with the next one.
             var msg = string.Empty;

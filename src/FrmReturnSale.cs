@@ -331,7 +331,7 @@ namespace MoadianApplication
                                 // status update. The insert runs before the send, so a successful
                                 // send always has a row to update.
                                 var key = await _movadianService.GetLastKey();
-                                var invoice = _movadianFactory.PrepareCancelInvoice(key, (await _movadianService.GetClinetIdAsync()).Trim(), economicCode.Trim(), transaction, movadianHeader);
+                                var invoice = _movadianFactory.PrepareCancelInvoice(key, (await _movadianService.GetClientIdAsync()).Trim(), economicCode.Trim(), transaction, movadianHeader);
                                 await _movadianService.InsertAsync(_movadianFactory.PrepareInsertModel(key, Convert.ToInt32(transaction.InvoiceId), invoice));
                                 var sendResp = TaxCollectData.Library.Business.TaxApiService.Instance.TaxApis.SendInvoices(new List<TaxCollectData.Library.Dto.Content.InvoiceDto> { invoice }, null);
                                 // Only status 200 counts as sent. The new record (key) gets "sent"

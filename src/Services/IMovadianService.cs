@@ -11,7 +11,7 @@ namespace MoadianApplication.Services
         Task SaveReportLayoutAsync(ReportLayout reportLayout);
         Task<ReportLayout> GetReportLayoutAsync(string ReportName, int UserId);
         Task<SettingsModel> GetMovadianSettingsAsync();
-        Task<string> GetClinetIdAsync();
+        Task<string> GetClientIdAsync();
         Task<ServerInformationModel> InitAsync();
         Task<TokenModel> GetTokenAsync();
         Task<FiscalInformationModel> GetEconomicCodeInformationAsync();

@@ -75,7 +75,7 @@ namespace MoadianApplication.Services
             var settings = await GetMovadianSettingsAsync();
             return settings.BaseURL;
         }
-        public async Task<string> GetClinetIdAsync()
+        public async Task<string> GetClientIdAsync()
         {
             var settings = await GetMovadianSettingsAsync();
             return settings.ClientId;
@@ -118,7 +118,7 @@ namespace MoadianApplication.Services
         }
         public async Task<FiscalInformationModel> GetEconomicCodeInformationAsync()
         {
-            var clientId = await GetClinetIdAsync();
+            var clientId = await GetClientIdAsync();
             return await TaxApiService.Instance.TaxApis
                 .GetFiscalInformationAsync(clientId);
         }
